@@ -499,10 +499,7 @@ public class controlador : MonoBehaviour
 
 							}
 						}
-						// This runs after both swipe checks, so a vertical swipe with little
-						// sideways travel (or the reverse) also lands here and can start a combo
-						// step on top of the swipe attack.
-						if (deltaX < SwipMinX || deltaY < SwipMinY) {
+						if (deltaX < SwipMinX && deltaY < SwipMinY) {
 							if (golpe == 1) {
 								if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false) {
 										

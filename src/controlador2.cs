@@ -623,7 +623,7 @@ public class controlador2 : MonoBehaviour
 					}
 				}
 				// Golpes comunes.
-				if (distanciaX < SwipMinX || distanciaY < SwipMinY) {
+				if (distanciaX < SwipMinX && distanciaY < SwipMinY) {
 						if (golpe == 1 && ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false) {
 							anim ["Attack1"].speed = 2;
 							game2.mensaje = string.Empty;

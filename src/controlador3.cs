@@ -537,10 +537,7 @@ public class controlador3 : MonoBehaviour {
                         }
 
 
-                        // A tap is any release whose travel falls below either threshold, so a
-                        // vertical swipe with little sideways travel also reaches this branch
-                        // after its own check above.
-                        if (SwipeDistanceHorizontal < SwipMinX || SwipeDistanceVertical < SwipMinY)
+                        if (SwipeDistanceHorizontal < SwipMinX && SwipeDistanceVertical < SwipMinY)
                         {
                             // golpe cycles 1, 2, 3 and back to 1 to chain the three-hit combo; it
                             // only advances when no attack, hit or fall is in progress, so taps

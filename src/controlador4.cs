@@ -607,9 +607,7 @@ public class controlador4 : MonoBehaviour
 
 
 
-					// Any touch end that is short on either axis counts as a tap. A diagonal swipe
-					// can therefore fire a swipe attack and a tap combo step in the same frame.
-					if (DistanciaX < SwipMinY || DistanciaM < SwipMinX)
+					if (DistanciaX < SwipMinY && DistanciaM < SwipMinX)
 					{
 						// golpe steps through Attack1, Attack4 and Kick. Each step first checks
 						// that every attack flag is clear, so the setting of ataque stops a later

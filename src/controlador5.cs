@@ -576,10 +576,7 @@ public class controlador5 : MonoBehaviour
                             }
 
                         }
-                        // A release counts as a tap when either axis stays under its minimum. A
-                        // swipe along only one axis therefore also reaches this branch, on top of
-                        // its own swipe branch.
-                        if (DragDistanceX < SwipMinX || DragDistanceY < SwipMinY)
+                        if (DragDistanceX < SwipMinX && DragDistanceY < SwipMinY)
                         {
                             // The three combo steps are checked in this order within one release,
                             // and each one sets ataque or ataque4. That blocks the next check in

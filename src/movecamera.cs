@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class movecamera : MonoBehaviour
+{
+	public static bool posicion;
+}

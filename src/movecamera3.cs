@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class movecamera3 : MonoBehaviour
+{
+	public static bool posicion;
+}

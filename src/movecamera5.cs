@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class movecamera5 : MonoBehaviour
+{
+	public static bool posicion;
+}
