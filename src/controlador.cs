@@ -58,6 +58,8 @@ public class controlador : MonoBehaviour
 	private bool cubriendo;
 	private bool cubrido;
 	private float tiemposonidos;
+	private float tiemposonidos2;
+	private float tiemposonidos3;
 	private bool bsespada;
 	private bool bspuño;
 	private bool bpspatada;
@@ -188,21 +190,25 @@ public class controlador : MonoBehaviour
 				}
 			}
 			else {
-				// Energy refills 50 every 5 s while below 256, so it can overshoot; from 220 one
-				// refill gives 270. The timer only resets when a refill happens.
-				tiempopoder = tiempopoder + 1.0f * Time.deltaTime;
+				// Energy refills 50 every 5 s while below 256, up to 256; the timer only runs
+				// while below 256.
+				if (poder < 256) {
+					tiempopoder = tiempopoder + 1.0f * Time.deltaTime;
+				}
 				if (tiempopoder > 5.0f) {
 					if (poder < 256) {
 						poder =poder + 50;
 						barravida.vida3 += 50;
 						tiempopoder = 0;
+						if (poder > 256) {
+							poder = 256;
+							barravida.vida3 = 256;
+						}
 					}
 				}
 				x = transform.position.x;
 				game.xw = transform.position.x;
 
-				// bspuño, bsespada and bpspatada share tiemposonidos, so two sounds alive at once
-				// advance it together and can be destroyed early.
 				if (bspuño == true) {
 					tiemposonidos = tiemposonidos + 1.0f * Time.deltaTime;
 					if (tiemposonidos > 1) {
@@ -221,11 +227,11 @@ public class controlador : MonoBehaviour
 					}
 				}
 				if (bsespada == true) {
-					tiemposonidos = tiemposonidos + 1.0f * Time.deltaTime;
-					if (tiemposonidos > 1) {
+					tiemposonidos2 = tiemposonidos2 + 1.0f * Time.deltaTime;
+					if (tiemposonidos2 > 1) {
 						Destroy (psespada);
 						bsespada = false;
-						tiemposonidos = 0;
+						tiemposonidos2 = 0;
 					}
 				}
 
@@ -266,11 +272,11 @@ public class controlador : MonoBehaviour
 				}
 
 				if (bpspatada == true) {
-					tiemposonidos = tiemposonidos + 1.0f * Time.deltaTime;
-					if (tiemposonidos > 1) {
-						Destroy (pspatada);
+					tiemposonidos3 = tiemposonidos3 + 1.0f * Time.deltaTime;
+					if (tiemposonidos3 > 1) {
+						Destroy (pspoder);
 						bpspatada = false;
-						tiemposonidos = 0;
+						tiemposonidos3 = 0;
 					}
 				}
 		
@@ -424,7 +430,7 @@ public class controlador : MonoBehaviour
 					// while they are held, so the 20 energy is charged once per hold, not per
 					// frame.
 					if (Input.touchCount == 2 && Input.GetTouch (0).phase == TouchPhase.Stationary && Input.GetTouch (1).phase == TouchPhase.Stationary) {
-								if (cubrido == false) {
+								if (cubrido == false && poder > 20) {
 									game.mensaje = "Escudo Activado";
 									pecubriendo = Instantiate (ecubriendo, new Vector3 (transform.position.x, transform.position.y, -10f), ecubriendo.transform.rotation) as GameObject;
 									cubrido = true;
@@ -452,22 +458,22 @@ public class controlador : MonoBehaviour
 							if (signo > 0) { //Arriba
 							
 								// The energy attack is refused while either fighter's special is
-								// active (enemy.iespecial, pespecial); the 150 energy is taken
-								// later in the ataque3 timer, although this check only asks for
-								// more than 50.
-								if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false && poder > 50 && enemy.iespecial == false && pespecial == false) {
+								// active (enemy.iespecial, pespecial); the 150 energy it asks for
+								// is taken later in the ataque3 timer.
+								if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false && poder > 150 && enemy.iespecial == false && pespecial == false) {
 									camera3.SetActive (true);
 									camara1.SetActive (false);
 									camara2.SetActive (false);
 									anim.CrossFade ("Attack3");
 									
 									game.mensaje = string.Empty;
-									pspatada = Instantiate (spuño, new Vector3 (transform.position.x + 2, transform.position.y, -10f), sespada.transform.rotation) as GameObject;
+									pspuño = Instantiate (spuño, new Vector3 (transform.position.x + 2, transform.position.y, -10f), sespada.transform.rotation) as GameObject;
+									bspuño = true;
 									iespecial = true;
 									ataque3 = true;
 									
 								}
-								// With exactly 50 energy neither the attack nor this message
+								// From 50 to 150 energy neither the attack nor this message
 								// fires.
 								if (poder < 50) {
 									game.mensaje = "Low Energy for this Attack";
@@ -488,6 +494,7 @@ public class controlador : MonoBehaviour
 									anim.CrossFade ("Attack2");
 									ataque2 = true;
 									psespada = Instantiate (sespada, new Vector3 (transform.position.x + 2, transform.position.y, -10f), sespada.transform.rotation) as GameObject;
+									bsespada = true;
 									game.mensaje = string.Empty;
 								}
 								if (poder < 50) {
@@ -523,6 +530,7 @@ public class controlador : MonoBehaviour
 									golpe = 3;
 			
 									psespada = Instantiate (sespada, new Vector3 (transform.position.x + 2, transform.position.y, -10f), sespada.transform.rotation) as GameObject;
+									bsespada = true;
 								}
 							}
 							// The third step resets golpe to 1, so taps cycle Attack1, Attack4,
@@ -575,6 +583,10 @@ public class controlador : MonoBehaviour
 			ataque2 = false;
 			ataque3 = false;
 			ataque4 = false;
+			tiempoataque = 0;
+			tiempoa2 = 0;
+			tiempoa4 = 0;
+			poderlanzado = false;
 			caido = false;
 			anim.CrossFade ("Hit");
 			golpeado = true;
@@ -588,6 +600,10 @@ public class controlador : MonoBehaviour
 			ataque2 = false;
 			ataque3 = false;
 			ataque4 = false;
+			tiempoataque = 0;
+			tiempoa2 = 0;
+			tiempoa4 = 0;
+			poderlanzado = false;
 			caido = false;
 			anim.CrossFade ("Hit");
 			golpeado = true;
@@ -595,14 +611,16 @@ public class controlador : MonoBehaviour
 			vida -= 5;
 			barravida.vida -= 5;
 		}
-		// This hit is gated on cubriendo, which nothing here sets true, rather than on the shield
-		// flag cubrido.
-		if (collision.gameObject.name == "SlimeBallMobile(Clone)" && caido == false && cubriendo == false && ataque3 == false) {
+		if (collision.gameObject.name == "SlimeBallMobile(Clone)" && caido == false && cubrido == false && ataque3 == false) {
 			game.mensaje = string.Empty;
 			ataque = false;
 			ataque2 = false;
 			ataque3 = false;
 			ataque4 = false;
+			tiempoataque = 0;
+			tiempoa2 = 0;
+			tiempoa4 = 0;
+			poderlanzado = false;
 			golpeado = false;
 			anim.CrossFade ("Recover");
 			caido = true;

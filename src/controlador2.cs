@@ -92,6 +92,8 @@ public class controlador2 : MonoBehaviour
 
 	// Sonidos golpe;
 	private float tiemposonidos;
+	private float tiemposonidos2;
+	private float tiemposonidos3;
 
 	// Sonido espada chida
 	private bool bsespada;
@@ -281,14 +283,20 @@ public class controlador2 : MonoBehaviour
 				}
 			} else {
 
-			// Energy regenerates 50 every 5 seconds while it is below 256. The check runs before
-			// the add, so 236 becomes 286, above the starting value.
-			tiempopoder = tiempopoder + 1f * Time.deltaTime;
+			// Energy regenerates 50 every 5 seconds while it is below 256, up to 256. The timer
+			// only runs while it is below 256.
+			if (poder < 256f) {
+				tiempopoder = tiempopoder + 1f * Time.deltaTime;
+			}
 			if (tiempopoder > 5f) {
 				if (poder < 256f) {
 					poder = poder + 50f;
 						barravida2.vida3 += 50;
 					tiempopoder = 0f;
+					if (poder > 256f) {
+						poder = 256f;
+						barravida2.vida3 = 256;
+					}
 				}
 			}
 
@@ -298,8 +306,6 @@ public class controlador2 : MonoBehaviour
 			game2.xw = transform.position.x;
 
 			if (bspuño == true) {
-				// bspuño, bsespada and bpspatada all advance the same tiemposonidos timer.
-				// Whichever flags are set push it toward the 1 second destroy.
 				tiemposonidos = tiemposonidos + 1f * Time.deltaTime;
 				if (tiemposonidos > 1f) {
 					Object.Destroy (pspuño);
@@ -322,11 +328,11 @@ public class controlador2 : MonoBehaviour
 
 			// Tiempo de sonitos golpe.
 			if (bsespada == true) {
-				tiemposonidos = tiemposonidos + 1f * Time.deltaTime;
-				if (tiemposonidos > 1f) {
+				tiemposonidos2 = tiemposonidos2 + 1f * Time.deltaTime;
+				if (tiemposonidos2 > 1f) {
 					Object.Destroy (psespada);
 					bsespada = false;
-					tiemposonidos = 0f;
+					tiemposonidos2 = 0f;
 				}
 			}
 
@@ -370,11 +376,11 @@ public class controlador2 : MonoBehaviour
 
 			// Tiempo de sonidos poder.
 			if (bpspatada == true) {
-				tiemposonidos = tiemposonidos + 1f * Time.deltaTime;
-				if (tiemposonidos > 1f) {
-					Object.Destroy (pspatada);
+				tiemposonidos3 = tiemposonidos3 + 1f * Time.deltaTime;
+				if (tiemposonidos3 > 1f) {
+					Object.Destroy (pspoder);
 					bpspatada = false;
-					tiemposonidos = 0f;
+					tiemposonidos3 = 0f;
 				}
 			}
 
@@ -522,7 +528,7 @@ public class controlador2 : MonoBehaviour
 
             // Cubre.
             if (Input.touchCount == 2 && Input.GetTouch(0).phase == TouchPhase.Moved && Input.GetTouch(1).phase == TouchPhase.Moved) {
-                if (cubrido == false) {
+                if (cubrido == false && poder > 20f) {
                     game2.mensaje = "Escudo Activado";
                     pecubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -10f), ecubriendo.transform.rotation);
                     cubrido = true;
@@ -556,9 +562,9 @@ public class controlador2 : MonoBehaviour
 				// Desliza hacia arriba: la magia sucede si tienes energía y no estas haciendo nada más.
 				if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false) {
 
-					// The special needs more than 50 energy, no enemy special in progress, and no
+					// The special needs more than 150 energy, no enemy special in progress, and no
 					// player special already active.
-					if (poder > 50f && enemy2.iespecial == false) {
+					if (poder > 150f && enemy2.iespecial == false) {
 						if (pespecial == false) {
 						camera3.SetActive(true);
 						camara1.SetActive (false);
@@ -567,7 +573,8 @@ public class controlador2 : MonoBehaviour
 
 						game2.mensaje = string.Empty;
 
-						pspatada = (GameObject)Instantiate (spuño, new Vector3 (transform.position.x + 2, transform.position.y, -10), sespada.transform.rotation);
+						pspuño = (GameObject)Instantiate (spuño, new Vector3 (transform.position.x + 2, transform.position.y, -10), sespada.transform.rotation);
+						bspuño = true;
 
 						iespecial = true;
 
@@ -575,7 +582,7 @@ public class controlador2 : MonoBehaviour
 						}
 					}
 				}
-				// The warning appears only below 50. At exactly 50, the attack is refused with no
+				// The warning appears only below 50. From 50 to 150, the attack is refused with no
 				// message.
 				if (poder < 50f) {
 					game2.mensaje = "Low Energy for this Attack";
@@ -608,6 +615,7 @@ public class controlador2 : MonoBehaviour
 							ataque2 = true;
 
 								psespada = (GameObject)Instantiate (sespada, new Vector3 (transform.position.x + 2, transform.position.y, -10), sespada.transform.rotation);
+								bsespada = true;
 
 								game2.mensaje = string.Empty;
 						}
@@ -643,6 +651,7 @@ public class controlador2 : MonoBehaviour
 						golpe = 3;
 
 								psespada = (GameObject)Instantiate (sespada, new Vector3 (transform.position.x + 2, transform.position.y, -10), sespada.transform.rotation);
+								bsespada = true;
 							}
 					if (golpe == 3 && ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false) {
 						anim.CrossFade ("Kick");
@@ -693,6 +702,10 @@ public class controlador2 : MonoBehaviour
 			ataque2 = false;
 			ataque3 = false;
 			ataque4 = false;
+			tiempoataque = 0f;
+			tiempoa2 = 0f;
+			tiempoa4 = 0f;
+			poderlanzado = false;
 			caido = false;
 			anim.CrossFade ("Hit");
 			golpeado = true;
@@ -708,6 +721,10 @@ public class controlador2 : MonoBehaviour
 			ataque2 = false;
 			ataque3 = false;
 			ataque4 = false;
+			tiempoataque = 0f;
+			tiempoa2 = 0f;
+			tiempoa4 = 0f;
+			poderlanzado = false;
 			caido = false;
 			anim.CrossFade ("Hit");
 			golpeado = true;
@@ -717,14 +734,17 @@ public class controlador2 : MonoBehaviour
 				barravida2.vida -= 5;
 		}
 
-		// The frost wave tests cubriendo rather than cubrido. It knocks the player down for 45
-		// health and starts the knockback push.
-		if (collision.gameObject.name == "FrostWave(Clone)" && caido == false && cubriendo == false && ataque3 == false) {
+		// The frost wave knocks the player down for 45 health and starts the knockback push.
+		if (collision.gameObject.name == "FrostWave(Clone)" && caido == false && cubrido == false && ataque3 == false) {
 			game2.mensaje = string.Empty;
 			ataque = false;
 			ataque2 = false;
 			ataque3 = false;
 			ataque4 = false;
+			tiempoataque = 0f;
+			tiempoa2 = 0f;
+			tiempoa4 = 0f;
+			poderlanzado = false;
 			golpeado = false;
 			anim.CrossFade ("Recover");
 			caido = true;

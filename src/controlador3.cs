@@ -32,6 +32,8 @@ public class controlador3 : MonoBehaviour {
     private bool cubriendo;
     private bool cubrido;
     private float tiemposonidos;
+    private float tiemposonidos2;
+    private float tiemposonidos3;
     private bool bsespada;
     private bool bspuño;
     private bool bpspatada;
@@ -173,14 +175,22 @@ public class controlador3 : MonoBehaviour {
             {
                 
 
-                // Energy regenerates 50 every 5 seconds while below 256; the check happens before
-                // adding, so 230 becomes 280 and can exceed 256.
-                tiempopoder = tiempopoder + (1 * Time.deltaTime);
+                // Energy regenerates 50 every 5 seconds while below 256, up to 256; the timer only
+                // runs while below 256.
+                if (poder < 256)
+                {
+                    tiempopoder = tiempopoder + (1 * Time.deltaTime);
+                }
                 if (tiempopoder > 5 && poder < 256)
                 {
                     poder = poder + 50;
                     barravida3.vida3 = barravida3.vida3 + 50;
                     tiempopoder = 0;
+                    if (poder > 256)
+                    {
+                        poder = 256;
+                        barravida3.vida3 = 256;
+                    }
                 }
 
                 // x and game3.xw publish this fighter's position for other scripts each frame.
@@ -213,12 +223,12 @@ public class controlador3 : MonoBehaviour {
 
                 if (bsespada)
                 {
-                    tiemposonidos = tiemposonidos + (1 * Time.deltaTime);
-                    if (tiemposonidos > 1)
+                    tiemposonidos2 = tiemposonidos2 + (1 * Time.deltaTime);
+                    if (tiemposonidos2 > 1)
                     {
                         Destroy(psespada);
                         bsespada = false;
-                        tiemposonidos = 0;
+                        tiemposonidos2 = 0;
                     }
                 }
 
@@ -258,12 +268,12 @@ public class controlador3 : MonoBehaviour {
 
                 if (bpspatada)
                 {
-                    tiemposonidos = tiemposonidos + (1 * Time.deltaTime);
-                    if (tiemposonidos > 1)
+                    tiemposonidos3 = tiemposonidos3 + (1 * Time.deltaTime);
+                    if (tiemposonidos3 > 1)
                     {
-                        Destroy(pspatada);
+                        Destroy(pspoder);
                         bpspatada = false;
-                        tiemposonidos = 0;
+                        tiemposonidos3 = 0;
                     }
                 }
 
@@ -439,7 +449,7 @@ public class controlador3 : MonoBehaviour {
                             // cubrido stays true while both touches keep moving, so the shield
                             // spawns and costs 20 energy only once per drag; lifting a finger
                             // clears the flag and the next drag pays again.
-                            if (!cubrido)
+                            if (!cubrido && poder > 20)
                             {
                                 game3.mensaje = "Escudo Activado";
                                 pecubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -10), ecubriendo.transform.rotation);
@@ -486,9 +496,9 @@ public class controlador3 : MonoBehaviour {
                             if (direction > 0)
                             {
                                 // An upward swipe starts the special only when idle, with more
-                                // than 50 energy, and while neither fighter's special is active.
+                                // than 150 energy, and while neither fighter's special is active.
                                 if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false
-                    && caido == false && poder > 50 && enemy3.iespecial == false && pespecial ==false)
+                    && caido == false && poder > 150 && enemy3.iespecial == false && pespecial ==false)
                                 {
                                     // The special switches to camera3 for its duration; the idle
                                     // branch restores camara2 afterwards.
@@ -497,11 +507,12 @@ public class controlador3 : MonoBehaviour {
                                     camara2.SetActive(false);
                                     anim.CrossFade("Attack3");
                                     game3.mensaje = "";
-                                    pspatada = (GameObject)Instantiate(spuño, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
+                                    pspuño = (GameObject)Instantiate(spuño, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
+                                    bspuño = true;
                                     iespecial = true;
                                     ataque3 = true;
                                 }
-                                // The message is shown only below 50; at exactly 50 neither the
+                                // The message is shown only below 50; from 50 to 150 neither the
                                 // attack nor the message happens.
                                 if (poder < 50)
                                 {
@@ -527,6 +538,7 @@ public class controlador3 : MonoBehaviour {
                                     anim.CrossFade("Attack2");
                                     ataque2 = true;
                                     psespada = (GameObject)Instantiate(sespada, new Vector3(this.transform.position.x+2, this.transform.position.y, -10), sespada.transform.rotation);
+                                    bsespada = true;
                                     game3.mensaje =  "";
                                 }
                                 if (poder < 50)
@@ -569,6 +581,7 @@ public class controlador3 : MonoBehaviour {
                                     game3.mensaje = "";
                                     golpe = 3;
                                     psespada = (GameObject)Instantiate(sespada, new Vector3(this.transform.position.x+2, this.transform.position.y, -10), sespada.transform.rotation);
+                                    bsespada = true;
                                 }
                             }
                             else if (golpe == 3)
@@ -625,6 +638,10 @@ public class controlador3 : MonoBehaviour {
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoataque = 0;
+            tiempoa2 = 0;
+            tiempoa4 = 0;
+            poderlanzado = false;
             caido = false;
             anim.CrossFade("Hit");
             golpeado = true;
@@ -640,6 +657,10 @@ public class controlador3 : MonoBehaviour {
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoataque = 0;
+            tiempoa2 = 0;
+            tiempoa4 = 0;
+            poderlanzado = false;
             caido = false;
             anim.CrossFade("Hit");
             golpeado = true;
@@ -648,15 +669,19 @@ public class controlador3 : MonoBehaviour {
             barravida3.vida = barravida3.vida - 10;
         }
 
-        // Projectile hits check cubriendo rather than cubrido, so the two-finger shield does not
-        // block them; they knock the player down and set bmover to push the player back.
-        if (collision.gameObject.name == "PhotonShotMobile(Clone)" && !caido && !cubriendo && !ataque3)
+        // Projectile hits are blocked by the two-finger shield too; they knock the player down
+        // and set bmover to push the player back.
+        if (collision.gameObject.name == "PhotonShotMobile(Clone)" && !caido && !cubrido && !ataque3)
         {
             game3.mensaje = "";
             ataque = false;
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoataque = 0;
+            tiempoa2 = 0;
+            tiempoa4 = 0;
+            poderlanzado = false;
             golpeado = false;
             anim.CrossFade("Recover");
             caido = true;

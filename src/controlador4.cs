@@ -55,6 +55,8 @@ public class controlador4 : MonoBehaviour
 	float tiempoataque = 0;
 	bool ataque = false;
 	float tiemposonidos = 0;
+	float tiemposonidos2 = 0;
+	float tiemposonidos3 = 0;
 	float tiempopoder = 0;
 	public static float y;
 	public static float z;
@@ -228,20 +230,26 @@ public class controlador4 : MonoBehaviour
 			}
 			else
 			{
-						tiempopoder += 1 * Time.deltaTime;
-			// Regains 50 energy every 5 seconds while below 256. It can overshoot: 240 becomes
-			// 290.
+						if (poder < 256)
+						{
+							tiempopoder += 1 * Time.deltaTime;
+						}
+			// Regains 50 energy every 5 seconds while below 256, up to 256; the timer only runs
+			// while below 256.
 			if(tiempopoder>5 && poder<256)
 			{
 				poder += 50;
 				barravida4.vida3 += 50;
 				tiempopoder = 0;
+				if (poder > 256)
+				{
+					poder = 256;
+					barravida4.vida3 = 256;
+				}
 			}
 
 			x = transform.position.x;
 			game4.xw = transform.position.x;
-			// The punch, sword and kick sound objects share tiemposonidos, so when two are active
-			// at once each frame adds to it twice and they are destroyed sooner.
 			if (bspuño)
 			{
 				tiemposonidos += 1 * Time.deltaTime;
@@ -266,12 +274,12 @@ public class controlador4 : MonoBehaviour
 
 			if (bsespada)
 			{
-				tiemposonidos += 1 * Time.deltaTime;
-				if (tiemposonidos > 1)
+				tiemposonidos2 += 1 * Time.deltaTime;
+				if (tiemposonidos2 > 1)
 				{
 					Destroy(psespada);
 					bsespada = false;
-					tiemposonidos = 0;
+					tiemposonidos2 = 0;
 				}
 			}
 
@@ -320,12 +328,12 @@ public class controlador4 : MonoBehaviour
 			}
 			if (bpspatada)
 			{
-				tiemposonidos += 1 * Time.deltaTime;
-				if (tiemposonidos > 1)
+				tiemposonidos3 += 1 * Time.deltaTime;
+				if (tiemposonidos3 > 1)
 				{
-					Destroy(pspatada);
+					Destroy(pspoder);
 					bpspatada = false;
-					tiemposonidos = 0;
+					tiemposonidos3 = 0;
 				}
 			}
 			
@@ -396,9 +404,7 @@ public class controlador4 : MonoBehaviour
 			if (ataque2)
 			{
 				tiempoa2 += 1 * Time.deltaTime;
-				// The energy attack fires once, 0.6 seconds into Attack2, and costs 50 energy. The
-				// effect is stored in pspatada's flag, so the kick timer never destroys pspoder
-				// itself.
+				// The energy attack fires once, 0.6 seconds into Attack2, and costs 50 energy.
 				if (tiempoa2 > .6f && poderlanzado == false)
 				{
 					pspoder = (GameObject)Instantiate(spoder, new Vector3(transform.position.x + 1, transform.position.y + 1.1f, -10), spoder.transform.rotation);
@@ -420,8 +426,7 @@ public class controlador4 : MonoBehaviour
 			if (ataque3)
 			{
 				tiempoa3 += 1 * Time.deltaTime;
-				// The special effects appear 1.1 seconds into Attack3 and cost 150 energy. The
-				// swipe only checks poder > 50, so energy can go negative here.
+				// The special effects appear 1.1 seconds into Attack3 and cost 150 energy.
 				if (tiempoa3 >1.1f && ps2==false)
 				{
 					pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(transform.position.x + 2.5f, transform.position.y, -10), spoder3.transform.rotation);
@@ -499,7 +504,7 @@ public class controlador4 : MonoBehaviour
 				{
 					if(Input.GetTouch(1).phase==TouchPhase.Stationary)
 					{
-						if (cubrido == false)
+						if (cubrido == false && poder>20)
 						{
 							game4.mensaje="Escudo Activado";
 							
@@ -547,22 +552,23 @@ public class controlador4 : MonoBehaviour
 							
 									// An upward swipe starts the special, but only if the enemy's
 									// special and this one are both inactive.
-									if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false && poder>50 && enemy4.iespecial==false && pespecial==false)
+									if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false && poder>150 && enemy4.iespecial==false && pespecial==false)
 									{
 									camera3.SetActive (true);
 									camara1.SetActive (false);
 									camara2.SetActive (false);
 									anim.CrossFade("Attack3");
 									game4.mensaje=string.Empty;
-									pspatada = (GameObject)Instantiate(spuño, new Vector3(transform.position.x + 2, transform.position.y, -10), sespada.transform.rotation);
+									pspuño = (GameObject)Instantiate(spuño, new Vector3(transform.position.x + 2, transform.position.y, -10), sespada.transform.rotation);
+									bspuño = true;
 
 									iespecial = true;
 									ataque3 = true;
 										
 									}
-									// At exactly 50 energy nothing fires and no warning is shown,
-									// because the attacks need more than 50 and the message needs
-									// less than 50.
+									// From 50 to 150 energy nothing fires and no warning is shown,
+									// because the special needs more than 150 and the message
+									// needs less than 50.
 									if(poder<50)
 									{
 										game4.mensaje="Low Energy for this Attack";
@@ -590,6 +596,7 @@ public class controlador4 : MonoBehaviour
 
 										ataque2 = true;
 									psespada = (GameObject)Instantiate(sespada, new Vector3(transform.position.x + 2, transform.position.y, -10), sespada.transform.rotation);
+									bsespada = true;
 									game4.mensaje=string.Empty;
 									}
 								if(poder<50)
@@ -638,6 +645,7 @@ public class controlador4 : MonoBehaviour
 							game4.mensaje=string.Empty;
 								golpe = 3;	
 								psespada = (GameObject)Instantiate(sespada, new Vector3(transform.position.x + 2, transform.position.y, -10), sespada.transform.rotation);
+								bsespada = true;
 							}
 						}
 
@@ -696,6 +704,10 @@ public class controlador4 : MonoBehaviour
 			ataque2 = false;
 			ataque3 = false;
 			ataque4 = false;
+			tiempoataque = 0;
+			tiempoa2 = 0;
+			tiempoa4 = 0;
+			poderlanzado = false;
 			caido = false;
 			anim.CrossFade("Hit");
 
@@ -715,6 +727,10 @@ public class controlador4 : MonoBehaviour
 			ataque2 = false;
 			ataque3 = false;
 			ataque4 = false;
+			tiempoataque = 0;
+			tiempoa2 = 0;
+			tiempoa4 = 0;
+			poderlanzado = false;
 			caido = false;
 			anim.CrossFade("Hit");
 
@@ -727,9 +743,9 @@ public class controlador4 : MonoBehaviour
 
 
 
-		// This hit checks cubriendo, which is never set true, so the shield does not block it. It
-		// deals 65 damage, knocks the warrior down and starts the knockback slide.
-		if (collision.gameObject.name == "BlackTrail(Clone)" && caido == false && cubriendo == false && ataque3==false)
+		// Unless shielded, this hit deals 65 damage, knocks the warrior down and starts the
+		// knockback slide.
+		if (collision.gameObject.name == "BlackTrail(Clone)" && caido == false && cubrido == false && ataque3==false)
 		{
 
 			game4.mensaje=string.Empty;
@@ -738,6 +754,10 @@ public class controlador4 : MonoBehaviour
 			ataque2 = false;
 			ataque3 = false;
 			ataque4 = false;
+			tiempoataque = 0;
+			tiempoa2 = 0;
+			tiempoa4 = 0;
+			poderlanzado = false;
 			golpeado = false;
 			anim.CrossFade("Recover");
 			caido = true;

@@ -65,6 +65,8 @@ public class controlador5 : MonoBehaviour
     private bool cubriendo;
     private bool cubrido;
     private float tiemposonidos;
+    private float tiemposonidos2;
+    private float tiemposonidos3;
     private bool bsespada;
     private bool bspuño;
     private bool bpspatada;
@@ -219,10 +221,13 @@ public class controlador5 : MonoBehaviour
             }
             else
             {
-                tiempopoder = tiempopoder + 1 * Time.deltaTime;
+                if (poder < 256)
+                {
+                    tiempopoder = tiempopoder + 1 * Time.deltaTime;
+                }
 
-                // Energy refills 50 every 5 seconds while it is below 256. The check happens
-                // before adding, so the total can go past 256; for example, 220 becomes 270.
+                // Energy refills 50 every 5 seconds while it is below 256, up to 256; the timer
+                // only runs while it is below 256.
                 if (tiempopoder > 5 && poder < 256)
                 {
                     poder = poder + 50;
@@ -232,6 +237,11 @@ public class controlador5 : MonoBehaviour
                     barravida5.vida3 = barravida5.vida3 + 50;
 
                     tiempopoder = 0;
+                    if (poder > 256)
+                    {
+                        poder = 256;
+                        barravida5.vida3 = 256;
+                    }
                 }
 
                 // x and game5.xw publish this fighter's position for other scripts each frame
@@ -239,8 +249,6 @@ public class controlador5 : MonoBehaviour
                 x = transform.position.x;
                 game5.xw = transform.position.x;
 
-                // bspuño, bsespada and bpspatada share one timer, tiemposonidos. When more than
-                // one is active, each one that reaches 1 second resets the timer for the others.
                 if (bspuño)
                 {
                     tiemposonidos = tiemposonidos + 1 * Time.deltaTime;
@@ -266,12 +274,12 @@ public class controlador5 : MonoBehaviour
 
                 if (bsespada)
                 {
-                    tiemposonidos = tiemposonidos + 1 * Time.deltaTime;
-                    if (tiemposonidos > 1)
+                    tiemposonidos2 = tiemposonidos2 + 1 * Time.deltaTime;
+                    if (tiemposonidos2 > 1)
                     {
                         Destroy(psespada);
                         bsespada = false;
-                        tiemposonidos = 0;
+                        tiemposonidos2 = 0;
                     }
                 }
                 if (slah2)
@@ -318,12 +326,12 @@ public class controlador5 : MonoBehaviour
 
                 if (bpspatada)
                 {
-                    tiemposonidos = tiemposonidos + 1 * Time.deltaTime;
-                    if (tiemposonidos > 1)
+                    tiemposonidos3 = tiemposonidos3 + 1 * Time.deltaTime;
+                    if (tiemposonidos3 > 1)
                     {
-                        Destroy(pspatada);
+                        Destroy(pspoder);
                         bpspatada = false;
-                        tiemposonidos = 0;
+                        tiemposonidos3 = 0;
                     }
                 }
 
@@ -493,7 +501,7 @@ public class controlador5 : MonoBehaviour
                 {
                     // cubrido keeps a single shield per interval instead of spawning one every
                     // frame.
-                    if (cubrido == false)
+                    if (cubrido == false && poder > 20)
                     {
                         game5.mensaje = "Escudo Activado";
                         pecubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(transform.position.x, transform.position.y, -10), ecubriendo.transform.rotation);
@@ -527,21 +535,21 @@ public class controlador5 : MonoBehaviour
                             var DragDirection = Mathf.Sign(Touch.position.y - PosicionInicial.y);
                             if (DragDirection > 0)
                             {
-                                // The special needs poder above 50, but it later subtracts 150.
-                                // For example, poder 60 goes to -90 at launch.
-                                if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false && poder > 50 && enemy5.iespecial == false && pespecial == false)
+                                // The special needs poder above 150, which it later subtracts.
+                                if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false && poder > 150 && enemy5.iespecial == false && pespecial == false)
                                 {
                                     camera3.SetActive(true);
                                     camara1.SetActive(false);
                                     camara2.SetActive(false);
                                     anim.CrossFade("Attack3");
                                     game5.mensaje = string.Empty;
-                                    pspatada = (GameObject)Instantiate(spuño, new Vector3(transform.position.x + 2f, transform.position.y, -10f), sespada.transform.rotation);
+                                    pspuño = (GameObject)Instantiate(spuño, new Vector3(transform.position.x + 2f, transform.position.y, -10f), sespada.transform.rotation);
+                                    bspuño = true;
                                     iespecial = true;
                                     ataque3 = true;
                                 }
 
-                                // The message uses < 50, but the attack needs > 50. At exactly 50,
+                                // The message uses < 50, but the attack needs > 150. From 50 to 150,
                                 // nothing happens and no message is shown.
                                 if (poder < 50)
                                 {
@@ -564,6 +572,7 @@ public class controlador5 : MonoBehaviour
                                     anim.CrossFade("Attack2");
                                     ataque2 = true;
                                     psespada = (GameObject)Instantiate(sespada, new Vector3(transform.position.x + 2f, transform.position.y, -10f), sespada.transform.rotation);
+                                    bsespada = true;
                                     game5.mensaje = string.Empty;
                                 }
 
@@ -600,6 +609,7 @@ public class controlador5 : MonoBehaviour
                                 game5.mensaje = string.Empty;
                                 golpe = 3;
                                 psespada = (GameObject)Instantiate(sespada, new Vector3(transform.position.x + 2f, transform.position.y, -10f), sespada.transform.rotation);
+                                bsespada = true;
                             }
                             if (golpe == 3 && ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false)
                             {
@@ -652,6 +662,10 @@ public class controlador5 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoataque = 0;
+            tiempoa2 = 0;
+            tiempoa4 = 0;
+            poderlanzado = false;
             caido = false;
             anim.CrossFade("Hit");
             golpeado = true;
@@ -666,6 +680,10 @@ public class controlador5 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoataque = 0;
+            tiempoa2 = 0;
+            tiempoa4 = 0;
+            poderlanzado = false;
             caido = false;
             anim.CrossFade("Hit");
             golpeado = true;
@@ -673,15 +691,19 @@ public class controlador5 : MonoBehaviour
             vida = vida - 5;
             barravida5.vida = barravida5.vida - 5;
         }
-        // Unlike punches, this beam check tests cubriendo rather than cubrido. It knocks the
-        // fighter down for 25 damage and restarts the backward slide.
-        if (collision.gameObject.name == "ElectricBeam(Clone)" && caido == false && cubriendo == false && ataque3 == false)
+        // Like punches, the beam is blocked while shielded. It knocks the fighter down for 25
+        // damage and restarts the backward slide.
+        if (collision.gameObject.name == "ElectricBeam(Clone)" && caido == false && cubrido == false && ataque3 == false)
         {
             game5.mensaje = string.Empty;
             ataque = false;
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoataque = 0;
+            tiempoa2 = 0;
+            tiempoa4 = 0;
+            poderlanzado = false;
             golpeado = false;
             anim.CrossFade("Recover");
             caido = true;

@@ -69,10 +69,10 @@ public class trabajos
 	static int vencer(etapa e)
 	{
 		SceneManager.spawned.Clear();
-		for (int i = 0; i < 60 && !flag(e, "enemy", "perdio"); i++)
+		for (int i = 0; i < 300 && !flag(e, "enemy", "perdio"); i++)
 		{
 			e.deslizar(0, 300);
-			for (int j = 0; j < 300 && !flag(e, "enemy", "perdio"); j++)
+			for (int j = 0; j < 60 && !flag(e, "enemy", "perdio"); j++)
 			{
 				e.cuadro();
 			}
@@ -166,6 +166,9 @@ public class trabajos
 		Assert.Equal(106, num(e, "barravida", "vida3"));
 		Assert.Equal("Recover", e.animenemigo.playing);
 		Assert.False(flag(e, "controlador", "pespecial"));
+		gestos(e, "wait 1", "up");
+		Assert.Equal("Run", e.anim.playing);
+		Assert.EndsWith("clones:", ultima(e));
 	}
 
 	[Theory, MemberData(nameof(etapas))]
@@ -206,8 +209,9 @@ public class trabajos
 		Assert.Equal("Escudo Activado", mensaje(e));
 		Assert.EndsWith("clones: ecubriendo(Clone)", ultima(e));
 		Assert.Equal(236, num(e, "barravida", "vida3"));
-		gestos(e, "hit " + tabla[numero].mano);
+		gestos(e, "hit " + tabla[numero].mano, "hit " + tabla[numero].proyectil);
 		Assert.Equal(300, num(e, "barravida", "vida"));
+		Assert.Equal("Run", e.anim.playing);
 		for (int i = 0; i < 61; i++)
 		{
 			gestos(e, tabla[numero].escudo);
@@ -222,7 +226,7 @@ public class trabajos
 		var e = nueva(numero);
 		gestos(e, "right", "wait 1");
 		Assert.Equal(206, num(e, "barravida", "vida3"));
-		gestos(e, "wait 4");
+		gestos(e, "wait 4.7");
 		Assert.Equal(256, num(e, "barravida", "vida3"));
 		gestos(e, "wait 6");
 		Assert.Equal(256, num(e, "barravida", "vida3"));
