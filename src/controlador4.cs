@@ -542,9 +542,8 @@ public class controlador4 : MonoBehaviour
 
 						if (touch.phase == TouchPhase.Ended)
 						{
-							// Despite its name, DistanciaX measures vertical swipe length.
-							float DistanciaX = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
-							if (DistanciaX > SwipMinY)
+							float DistanciaY = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
+							if (DistanciaY > SwipMinY)
 							{
 								float signo = Mathf.Sign(touch.position.y - PosicionInicial.y);
 								if (signo > 0)
@@ -582,8 +581,8 @@ public class controlador4 : MonoBehaviour
 							}
 
 
-							float DistanciaM = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude;
-							if (DistanciaM > SwipMinX)
+							float DistanciaX = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude;
+							if (DistanciaX > SwipMinX)
 							{
 								float signo = Mathf.Sign(touch.position.x - PosicionInicial.x);
 								if (signo > 0)
@@ -614,7 +613,7 @@ public class controlador4 : MonoBehaviour
 
 
 
-					if (DistanciaX < SwipMinY && DistanciaM < SwipMinX)
+					if (DistanciaY < SwipMinY && DistanciaX < SwipMinX)
 					{
 						// golpe steps through Attack1, Attack4 and Kick. Each step first checks
 						// that every attack flag is clear, so the setting of ataque stops a later
