@@ -517,22 +517,22 @@ public class controlador5 : MonoBehaviour
                 {
                     // Only the first touch drives taps and swipes. PosicionInicial is kept from
                     // that touch's Began phase for measuring the drag.
-                    var Touch = Input.touches[0];
+                    var touch = Input.touches[0];
 
-                    if (Touch.phase == TouchPhase.Began)
+                    if (touch.phase == TouchPhase.Began)
                     {
-                        PosicionInicial = Touch.position;
+                        PosicionInicial = touch.position;
                     }
 
                     //Dedo fuera de la pantalla
-                    if (Touch.phase == TouchPhase.Ended)
+                    if (touch.phase == TouchPhase.Ended)
                     {
                         // The drag is measured separately on each axis, so a diagonal swipe can
                         // pass both thresholds and start both attacks on one release.
-                        var DragDistanceY = (new Vector3(0, Touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
+                        var DragDistanceY = (new Vector3(0, touch.position.y, 0) - new Vector3(0, PosicionInicial.y, 0)).magnitude;
                         if (DragDistanceY > SwipMinY)
                         {
-                            var DragDirection = Mathf.Sign(Touch.position.y - PosicionInicial.y);
+                            var DragDirection = Mathf.Sign(touch.position.y - PosicionInicial.y);
                             if (DragDirection > 0)
                             {
                                 // The special needs poder above 150, which it later subtracts.
@@ -559,11 +559,11 @@ public class controlador5 : MonoBehaviour
                             }
                         }
 
-                        var DragDistanceX = (new Vector3(Touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude;
+                        var DragDistanceX = (new Vector3(touch.position.x, 0, 0) - new Vector3(PosicionInicial.x, 0, 0)).magnitude;
                         if (DragDistanceX > SwipMinX)
                         {
 
-                            var DragDirection = Mathf.Sign(Touch.position.x - PosicionInicial.x);
+                            var DragDirection = Mathf.Sign(touch.position.x - PosicionInicial.x);
                             if (DragDirection > 0)
                             {
                                 if (ataque == false && ataque2 == false && ataque3 == false && ataque4 == false && golpeado == false && caido == false && poder > 50)
