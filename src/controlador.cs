@@ -62,7 +62,7 @@ public class controlador : MonoBehaviour
 	private float tiemposonidos3;
 	private bool bsespada;
 	private bool bspuño;
-	private bool bpspatada;
+	private bool bpspoder;
 	private float tiempopoder;
 	
 	private float tiempoperder;
@@ -271,11 +271,11 @@ public class controlador : MonoBehaviour
 					}
 				}
 
-				if (bpspatada == true) {
+				if (bpspoder == true) {
 					tiemposonidos3 = tiemposonidos3 + 1.0f * Time.deltaTime;
 					if (tiemposonidos3 > 1) {
 						Destroy (pspoder);
-						bpspatada = false;
+						bpspoder = false;
 						tiemposonidos3 = 0;
 					}
 				}
@@ -348,7 +348,7 @@ public class controlador : MonoBehaviour
 							
 							pspoder = Instantiate (spoder, new Vector3 (transform.position.x + 1, transform.position.y +1.1f, -10f), spoder.transform.rotation) as GameObject;
 
-							bpspatada = true;
+							bpspoder = true;
 							
 							poder = poder - 50;
 							barravida.vida3 -= 50;

@@ -102,7 +102,7 @@ public class controlador2 : MonoBehaviour
 	private bool bspuño;
 
 	// Sonido espada rara
-	private bool bpspatada;
+	private bool bpspoder;
 
 	// Controlador De golpes.
 	private int golpe = 1;
@@ -375,11 +375,11 @@ public class controlador2 : MonoBehaviour
 			}
 
 			// Tiempo de sonidos poder.
-			if (bpspatada == true) {
+			if (bpspoder == true) {
 				tiemposonidos3 = tiemposonidos3 + 1f * Time.deltaTime;
 				if (tiemposonidos3 > 1f) {
 					Object.Destroy (pspoder);
-					bpspatada = false;
+					bpspoder = false;
 					tiemposonidos3 = 0f;
 				}
 			}
@@ -451,7 +451,7 @@ public class controlador2 : MonoBehaviour
 						if (tiempoa2 > 0.6f) {
 						if (poderlanzado == false) {
 								pspoder = (GameObject)Instantiate (spoder, new Vector3 (transform.position.x + 1f, transform.position.y + 1.1f, -10f), spoder.transform.rotation);
-							bpspatada = true;
+							bpspoder = true;
 
 							poder = poder - 50f;
 								barravida2.vida3 -= 50;

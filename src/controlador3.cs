@@ -36,7 +36,7 @@ public class controlador3 : MonoBehaviour {
     private float tiemposonidos3;
     private bool bsespada;
     private bool bspuño;
-    private bool bpspatada;
+    private bool bpspoder;
     private float vida = 300;
     private float poder = 256;
     private float tiempopoder;
@@ -266,13 +266,13 @@ public class controlador3 : MonoBehaviour {
                     }
                 }
 
-                if (bpspatada)
+                if (bpspoder)
                 {
                     tiemposonidos3 = tiemposonidos3 + (1 * Time.deltaTime);
                     if (tiemposonidos3 > 1)
                     {
                         Destroy(pspoder);
-                        bpspatada = false;
+                        bpspoder = false;
                         tiemposonidos3 = 0;
                     }
                 }
@@ -352,7 +352,7 @@ public class controlador3 : MonoBehaviour {
                     if (tiempoa2 > 0.6f && !poderlanzado)
                     {
                         pspoder = (GameObject)Instantiate(spoder, new Vector3(this.transform.position.x+1, this.transform.position.y+1.1f, -10),spoder.transform.rotation);
-                        bpspatada = true;
+                        bpspoder = true;
                         poder = poder - 50;
                         barravida3.vida3 = barravida3.vida3 - 50;
                         poderlanzado = true;

@@ -80,7 +80,7 @@ public class controlador4 : MonoBehaviour
 	bool cubrido;
 	bool bsespada = false;
 	bool bspuño;
-	bool bpspatada;
+	bool bpspoder;
 	bool poderlanzado;
 	/// <summary>
 	/// Set when the upward-swipe special spawns its effects; static so other scripts can read it,
@@ -326,13 +326,13 @@ public class controlador4 : MonoBehaviour
 					
 				}
 			}
-			if (bpspatada)
+			if (bpspoder)
 			{
 				tiemposonidos3 += 1 * Time.deltaTime;
 				if (tiemposonidos3 > 1)
 				{
 					Destroy(pspoder);
-					bpspatada = false;
+					bpspoder = false;
 					tiemposonidos3 = 0;
 				}
 			}
@@ -408,7 +408,7 @@ public class controlador4 : MonoBehaviour
 				if (tiempoa2 > .6f && poderlanzado == false)
 				{
 					pspoder = (GameObject)Instantiate(spoder, new Vector3(transform.position.x + 1, transform.position.y + 1.1f, -10), spoder.transform.rotation);
-					bpspatada = true;
+					bpspoder = true;
 					poder -= 50;
 					barravida4.vida3 -= 50;
 					poderlanzado = true;

@@ -69,7 +69,7 @@ public class controlador5 : MonoBehaviour
     private float tiemposonidos3;
     private bool bsespada;
     private bool bspuño;
-    private bool bpspatada;
+    private bool bpspoder;
     private float tiempopoder;
     private float tiempoperder;
     public static bool perdio;
@@ -324,13 +324,13 @@ public class controlador5 : MonoBehaviour
                     }
                 }
 
-                if (bpspatada)
+                if (bpspoder)
                 {
                     tiemposonidos3 = tiemposonidos3 + 1 * Time.deltaTime;
                     if (tiemposonidos3 > 1)
                     {
                         Destroy(pspoder);
-                        bpspatada = false;
+                        bpspoder = false;
                         tiemposonidos3 = 0;
                     }
                 }
@@ -411,7 +411,7 @@ public class controlador5 : MonoBehaviour
                     if (tiempoa2 > .6 && poderlanzado == false)
                     {
                         pspoder = (GameObject)Instantiate(spoder, new Vector3(transform.position.x + 1f, transform.position.y + 1.1f, -10), spoder.transform.rotation);
-                        bpspatada = true;
+                        bpspoder = true;
                         poder = poder - 50;
                         barravida5.vida3 = barravida5.vida3 - 50;
                         poderlanzado = true;
