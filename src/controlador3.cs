@@ -432,7 +432,7 @@ public class controlador3 : MonoBehaviour {
                     {
                         anim.CrossFade("Run");
                         this.transform.position = new Vector3(this.transform.position.x
-    + 0.1f * 1,
+    + 0.1f,
     this.transform.position.y, this.transform.position.z);
                         corriendo = true;
                     }
