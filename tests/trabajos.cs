@@ -16,7 +16,7 @@ public class trabajos
 		public int round, final;
 	}
 
-	// What differs from stage to stage, as the table in jobs.md gives it.
+	// What differs from stage to stage.
 	static readonly fila[] tabla =
 	{
 		null,
